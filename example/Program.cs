@@ -68,8 +68,9 @@ public static class Program {
 	public static void Run (string[] words) {
 		switch (words[0]) {
 		case "wait":
-			for (int frame = (int) MathF.Round (float.Parse (words[1]) * 10); frame > 0; frame--)
-				Engine.Step (0.1f);
+			// Frames of 1/8 s, which add up exactly.
+			for (int frame = (int) MathF.Round (float.Parse (words[1]) * 8); frame > 0; frame--)
+				Engine.Step (0.125f);
 			break;
 		case "aim":
 			GameObject.Find ("FPSController (1)").transform.forward = new Vector3 (float.Parse (words[1]), float.Parse (words[2]), float.Parse (words[3]));

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine, which is not rebuilt: only the members that the game's scripts,
-// its own classes and the example call.
+// Stand-in for the Unity engine (not rebuilt): only the members that the scripts and example call.
 using System;
 using System.Collections;
 using System.Collections.Generic;
