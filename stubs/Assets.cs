@@ -1,5 +1,4 @@
-// Stand-ins for the outside assets: the grayscale effect (only switched), the touch pad, and the
-// ads plug-in with its sample script (no network: it logs what it loads and shows).
+// Stand-ins for outside assets: grayscale effect, touch pad, ads sample script (logs, no network).
 using UnityEngine;
 using GoogleMobileAds.Api;
 

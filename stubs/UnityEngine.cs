@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not rebuilt): only the members that the scripts and example call.
+// Stand-in for the Unity engine (not rebuilt): only the members called.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -159,7 +159,7 @@ namespace UnityEngine.UI {
 
 namespace UnityEngine.SceneManagement {
 
-	// The host registers each scene's builder and reads the loaded scene's name.
+	// Scene builders come from the host.
 	public static class SceneManager {
 		public static Dictionary<string, Action> builders = new ();
 		public static string loadedScene;

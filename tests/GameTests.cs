@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// One class, as the engine stand-in's state is static. Tests type the example's commands.
+// One class: the engine stand-in's state is static.
 public class GameTests {
 	static void Type (params string[] commands) {
 		foreach (string command in commands)
