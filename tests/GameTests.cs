@@ -37,6 +37,9 @@ public class GameTests {
 		Shows ("hud up | level 3 | time 12", "music True", "time scale 1 | volume 1");
 		Type ("wait 13");
 		Shows ("failed up");
+		Type ("LevelChange.RestartBt");
+		Play (15, -1, 0, 1);
+		Shows ("bottelmain | failed up");
 	}
 
 	[Fact]

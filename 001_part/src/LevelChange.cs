@@ -126,7 +126,7 @@ public class LevelChange : MonoBehaviour {
 	void levelcompleteFnction(){
 		
 
-		if (bottleDamged == LevelManager.noOfBottle && levelcompleteBool == false && gameStart==true) {
+		if (bottleDamged == LevelManager.noOfBottle && levelcompleteBool == false && levelFailedBool == false && gameStart==true) {
 			
 			levelcompleteBool = true;
 
