@@ -74,7 +74,7 @@ public class GameTests {
 			Shows ("start up");
 		}
 		Type ("LevelChange.HomeBt");
-		Shows ("Splash | saved level 0 | time scale 0");
+		Shows ("Splash | saved level 24 | time scale 0");
 	}
 
 	[Fact]

@@ -226,6 +226,8 @@ public class LevelChange : MonoBehaviour {
 		// Undoes the advance made on completion so the finished level loads again.
 		if (PlayerPrefs.GetInt ("level") > 0) {
 			PlayerPrefs.SetInt ("level", PlayerPrefs.GetInt ("level") - 1);
+		} else {
+			PlayerPrefs.SetInt ("level", 24);
 		}
 		SceneManager.LoadScene("bottelmain");
 
