@@ -248,7 +248,9 @@ public class LevelChange : MonoBehaviour {
 		mainCanvas.enabled = true;
 		grayScale.enabled = false;
 		Time.timeScale = 1;
-		AudioListener.volume =1;
+		if (PlayerPrefs.GetInt("SoundOn") == 0) {
+			AudioListener.volume =1;
+		}
 		
 	}
 
