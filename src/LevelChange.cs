@@ -175,8 +175,6 @@ public class LevelChange : MonoBehaviour {
 
 	}
 	void ScoreFunction(){
-		float timeg = LevelManager.givetime;
-		float timer = timeremain;
 		float bulletg = LevelManager.noOfBullets;
 		float bulletl = FindObjectOfType<weponfire> ().leftBullets;
 
@@ -184,9 +182,9 @@ public class LevelChange : MonoBehaviour {
 		score = (scoredisplay *10)+ ((bulletl+1) / bulletg )*100*(PlayerPrefs.GetInt ("level") + 1);
 
 		int ScoreX = (int)score;
-		scoreText.text = "Score:   "+ (int)score;
+		scoreText.text = "Score:   "+ ScoreX;
 		if (ScoreX > PlayerPrefs.GetInt (scoremanage)) {
-			PlayerPrefs.SetInt (scoremanage, (int)ScoreX);
+			PlayerPrefs.SetInt (scoremanage, ScoreX);
 		} 
 		highScoreTxt.text = "Best Score:   " + PlayerPrefs.GetInt (scoremanage);
 		Debug.Log (PlayerPrefs.GetInt (scoremanage));
